@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Butoane	:	MonoBehaviour{
+	public void OnMoreGames()
+	{
+		PlayerPrefs.DeleteAll();
+	}
+	public void Main (){
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class DelayedParticles : MonoBehaviour {
+	
+	public float timp;
+	public bool scoate = true;
+	
+	void Update () {
+		
+		timp+=Time.deltaTime;
+		
+		if(timp>=14.5f)
+			if(scoate){
+				GetComponent<ParticleSystem>().Play();
+				scoate=false;
+			}
+	}
+	
+	void Main () {
+		
+		timp=0;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DontDestroy	:	MonoBehaviour{
+	public void Main(){
+	    DontDestroyOnLoad (this);
+	}
+}
