@@ -65,6 +65,7 @@ public class CarController : MonoBehaviour {
 					gear--;
 			}
 		}
+		GameObject.Find("Gars").GetComponent<Gears>().gear = gear;
 		
 		masina.GetComponent<AudioSource>().pitch = (sped+0.1f)/(gear+0.1f)/6.5f;
 		

@@ -58,12 +58,12 @@ public class EnemyBehaviour	:	MonoBehaviour{
 	enemy[5] = GameObject.Find("FerrastiE");
 	
 	carac = PlayerPrefs.GetString("car");
-	if(carac == "Ferrasti") points = 2;
-	else if (carac == "Lapellini") points = 4;
-	else if(carac == "Spedas") points = 6;
-	else if(carac == "Cahovell") points = 8;
-	else if (carac == "Bokawe") points = 10;
-	else if (carac == "Tisubhi") points = 12;
+	if(carac == "Fiorria") points = 2;
+	else if (carac == "Lorgwinn") points = 4;
+	else if(carac == "DeKram") points = 6;
+	else if(carac == "Bewner") points = 8;
+	else if (carac == "Nexion") points = 10;
+	else if (carac == "Sewrool") points = 12;
 	
 	if(arata == "ks") coef = Random.Range(57,67) - points;
 	else if(arata == "dk") coef = Random.Range(67,72) - points;

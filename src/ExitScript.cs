@@ -37,6 +37,9 @@ public partial class ExitScript	:	MonoBehaviour{
 		Application.OpenURL(link);
 		
 	}
+	void ToggleMood(string name, bool on){
+		((UnityEngine.UI.Image)GameObject.Find(name).GetComponent(typeof(UnityEngine.UI.Image))).enabled = on;
+	}
 	public void OnQuit(){
      Application.Quit();
 	}

@@ -31,7 +31,7 @@ public class Textures : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width*0.62f, Screen.height*0.7f, Screen.width*0.3f, Screen.height*0.2f), career))
             {
                 loading = true;
-                Application.LoadLevel(1);
+                Application.LoadLevel(PlayerPrefs.HasKey("movie") ? 1 : 6);
             }
             if (PlayerPrefs.HasKey("car") || PlayerPrefs.HasKey("cash") || PlayerPrefs.HasKey("movie") || PlayerPrefs.HasKey("xp"))
                 if (GUI.Button(new Rect(Screen.width*0.1f, Screen.height*0.7f, Screen.width*0.3f, Screen.height*0.2f), reset))

@@ -178,6 +178,13 @@ public class activity : MonoBehaviour
                 }
             }
 
+            if (Application.loadedLevel == 2)
+            {
+                GUI.color = Color.white;
+                if (GUI.Button(new Rect(Screen.width*0.71f, Screen.height*0.65f, Screen.width*0.25f, Screen.height*0.20f), race))
+                    Application.LoadLevel(3);
+            }
+
             GUI.skin.box.fontSize = (Screen.width / 30);
             GUI.skin.box.alignment = TextAnchor.UpperLeft;
             if (arata == "dk" && Application.loadedLevel == 3)
