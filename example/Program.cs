@@ -34,7 +34,8 @@ public static class Host
 		Player.AddLevel(5, "results", Results);
 		Player.AddLevel(6, "intro", Intro);
 		Player.Begin(0);
-		Player.Frame();
+		// The player has shown the menu for a moment before the first command.
+		Do("wait 0.1");
 	}
 
 	public static void Do(string line)
