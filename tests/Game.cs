@@ -15,6 +15,8 @@ public abstract class Game : IDisposable
 	{
 		Console.SetOut(printed);
 		PlayerPrefs.DeleteAll();
+		// The scripts' statics as a new process starts them.
+		(CarController.gear, CarController.sped, EnemyBehaviour.gear, EnemyBehaviour.sped) = (1, 0, 1, 0);
 	}
 
 	public void Dispose() => Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
