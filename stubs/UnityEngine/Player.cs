@@ -98,7 +98,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Log(e.GetType().Name + ": " + e.Message);
+				Report(e);
 			}
 			coroutines.Remove(coroutine);
 		}
@@ -124,7 +124,7 @@ namespace UnityEngine
 			return Math.Abs(d.x) * 2 <= a.size.x + b.size.x && Math.Abs(d.y) * 2 <= a.size.y + b.size.y && Math.Abs(d.z) * 2 <= a.size.z + b.size.z;
 		}
 
-		// An exception in a script is printed, as Unity's console does, and the frame goes on.
+		// A script's method, if it has one; an exception in it is reported and the frame goes on.
 		static object Call(MonoBehaviour script, string method, params object[] args)
 		{
 			MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
@@ -135,10 +135,13 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+				Report(e.InnerException);
 				return null;
 			}
 		}
+
+		// An exception in a script is printed, as Unity's console does.
+		static void Report(Exception e) => Log(e.GetType().Name + ": " + e.Message);
 	}
 
 	public static class Application
