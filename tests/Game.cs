@@ -38,11 +38,12 @@ public abstract class Game : IDisposable
 		Player.Frame();
 	}
 
-	protected static void Progress(string car, int cash, int xp)
+	// Saved progress of a player who has seen the intro and bought the Sewrool.
+	protected static void Progress()
 	{
-		PlayerPrefs.SetString("car", car);
-		PlayerPrefs.SetInt("cash", cash);
-		PlayerPrefs.SetInt("xp", xp);
+		PlayerPrefs.SetString("car", "Sewrool");
+		PlayerPrefs.SetInt("cash", 0);
+		PlayerPrefs.SetInt("xp", 5);
 		PlayerPrefs.SetInt("score", 10000);
 		PlayerPrefs.SetInt("movie", 1);
 	}

@@ -8,7 +8,7 @@ public class LayoutTests : Game
 	[Fact]
 	public void TheLayoutFollowsTheScreenAndTheKeptObjectsLiveOn()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		string[] kept = { "Activity", "Music", "status", "EventSystem", "ExitCanvas", "newGameExit", "Sageata", "SageataImage" };
 		GameObject[] before = System.Array.ConvertAll(kept, GameObject.Find);

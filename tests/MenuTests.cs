@@ -19,7 +19,7 @@ public class MenuTests : Game
 	[Fact]
 	public void ResetDeletesTheProgressAndMoreGamesEveryPref()
 	{
-		Progress("Sewrool", 500, 5);
+		Progress();
 		PlayerPrefs.SetString("other", "kept");
 		Host.Start();
 		Do("click reset");

@@ -21,7 +21,7 @@ public class RaceTests : Game
 	[Fact]
 	public void TheCarSpeedsUpToItsGearsCapAndShiftsByButtonsAndKeys()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		ToTheRace("ks");
 		Do("wait 4");
@@ -38,7 +38,7 @@ public class RaceTests : Game
 	[Fact]
 	public void TheRivalIsOneTheXpAllowsWithItsShiftPointFallingByTheCar()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		ToTheRace("ks");
 		EnemyBehaviour starter = Script<EnemyBehaviour>("starter");
@@ -51,7 +51,7 @@ public class RaceTests : Game
 	[Fact]
 	public void WhoeverCrossesTheFinishFirstWinsAndTheResultsFollow()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		ToTheRace("ks");
 		Do("wait 2.9", "key space", "wait 5.9", "key space", "wait 8.9", "key space");

@@ -23,7 +23,7 @@ public class RacesTests : Game
 	[Fact]
 	public void RaceWithACarStartsTheEngineAndLoadsTheRaceLater()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		Enter(2);
 		Do("click race", "click ks", "click race");

@@ -17,7 +17,7 @@ public class ResultsTests : Game
 	[Fact]
 	public void AWinAndALossPayByRaceOnceOnly()
 	{
-		Progress("Sewrool", 0, 5);
+		Progress();
 		Host.Start();
 		Enter(2);
 		Result("winner", "ks");
