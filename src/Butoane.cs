@@ -6,6 +6,6 @@ public class Butoane	:	MonoBehaviour{
 	{
 		PlayerPrefs.DeleteAll();
 	}
-	public void Main (){
+	public void Start (){
 	}
 }

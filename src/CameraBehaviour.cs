@@ -357,7 +357,7 @@ public class CameraBehaviour	:	MonoBehaviour{
 		}
 		
 	}
-	public void Main(){
+	public void Start(){
 		
 		lighta=GameObject.Find("light");
 		// CASH

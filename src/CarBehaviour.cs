@@ -2,6 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class CarBehaviour	:	MonoBehaviour{
-	public void Main(){
+	public void Start(){
 	}
 }

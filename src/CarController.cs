@@ -73,7 +73,7 @@ public class CarController : MonoBehaviour {
 			sped=gear*8;
 		}else{
 			if(sped<gear*8){
-				sped+=0.3f/gear*(0.3f+gear/10);
+				sped+=0.3f/gear*(0.3f+gear/10f);
 			}
 		}
 	
@@ -145,12 +145,12 @@ public class CarController : MonoBehaviour {
 				rotAngle = 120;
 			else
 				if(-135+(sped+0.1f)/(gear+0.1f)*30<120){
-					rotAngle = -135+(sped+0.1f)/(gear+0.1f)*35;
+					rotAngle = -135+(sped+0.1f)/(gear+0.1f)*30;
 				}
 
 		}
 	}
-	void Main () {
+	void Start () {
 		
 		CarName = PlayerPrefs.GetString("car");
 		

@@ -18,7 +18,7 @@ public class DelayedParticles : MonoBehaviour {
 			}
 	}
 	
-	void Main () {
+	void Start () {
 		
 		timp=0;
 	}

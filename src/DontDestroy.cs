@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class DontDestroy	:	MonoBehaviour{
-	public void Main(){
+	public void Start(){
 	    DontDestroyOnLoad (this);
 	}
 }

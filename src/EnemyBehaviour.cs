@@ -17,7 +17,7 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		if(sped>=gear*8)
 		sped = gear*8;
 		else if(sped<gear*8)
-		sped+=0.3f/gear*(0.3f+gear/10);
+		sped+=0.3f/gear*(0.3f+gear/10f);
 			
 		float em = sped;
 		em*=Time.deltaTime;
@@ -45,7 +45,7 @@ public class EnemyBehaviour	:	MonoBehaviour{
 	public GameObject roataSpate2;
 	public GameObject roataFata22;
 	public GameObject roataSpate22;
-	public void Main(){
+	public void Start(){
 	
 	xp = PlayerPrefs.GetInt("xp");
 	arata=GameObject.Find("Activity").GetComponent<activity>().arata;

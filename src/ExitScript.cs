@@ -44,7 +44,7 @@ public partial class ExitScript	:	MonoBehaviour{
      Application.Quit();
 	}
 	
- public void Main () {
+ public void Start () {
 	DontDestroyOnLoad (this);
 	}
 }

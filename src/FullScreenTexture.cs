@@ -4,7 +4,7 @@ using System;
 [Serializable]
 public class FullScreenTexture : MonoBehaviour {
 	
-	void Main () {
+	void Start () {
 		
 		
 		int width = Screen.width;

@@ -50,7 +50,7 @@ public class Gears	:	MonoBehaviour{
 	}
 	}
 	
-	public void Main (){
+	public void Start (){
 		
 	gear = 1;
 	}

@@ -19,7 +19,7 @@ public class Music : MonoBehaviour
             this.gameObject.transform.position = new Vector3(5000,5000,5000);
     }
 
-    void Main ()
+    void Start ()
     {
         timp = 0;
     }

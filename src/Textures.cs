@@ -48,7 +48,7 @@ public class Textures : MonoBehaviour
 
     }
 
-    void Main ()
+    void Start ()
     {
         if (isRpm == true)
         {

@@ -358,7 +358,7 @@ public class activity : MonoBehaviour
         }
     }
 
-    void Main () 
+    void Start () 
     {
         textdk = " Vegas Ave. Race";
         textks = " Boardwalk Ave. Race";

@@ -125,7 +125,7 @@ public class control : MonoBehaviour {
 		}
 		
 		
-		void Main () {
+		void Start () {
 		
 		timp=0;
 		

@@ -50,6 +50,8 @@ public class sageata : MonoBehaviour {
 		yield return www; 
 	
 		result = www.text;
+		if(result.Split('|').Length < 3)
+			yield break;
 		
 		//the image link
 		linkImagine = result.Substring(0, result.IndexOf("|"));
@@ -115,7 +117,7 @@ public class sageata : MonoBehaviour {
 		
 	}
 	
-	void Main () {
+	void Awake () {
 		
 		DontDestroyOnLoad(this);
 	}

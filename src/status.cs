@@ -9,7 +9,7 @@ public class status : MonoBehaviour {
     public virtual void Awake() {
         GameObject.DontDestroyOnLoad(this.gameObject);
     }
-	void Main () {
+	void Start () {
 		
 		
 		int width = Screen.width;

@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using Image = UnityEngine.UI.Image;
@@ -21,5 +22,18 @@ public class AdTests : Game
 		Assert.Contains("open URL: market://details?id=com.example.app", printed.ToString());
 		Do("send Sageata OnSageataRight");
 		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void AFailedAdRequestLeavesThePanelEmpty()
+	{
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		closed.Stop();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
+		Host.Start();
+		Assert.Contains("WWW http://ads.example/ads.php?market_id=com.example.app: ", printed.ToString());
+		Assert.DoesNotContain("Exception", printed.ToString());
+		Assert.Null(Script<ExitScript>("ExitCanvas").link);
 	}
 }

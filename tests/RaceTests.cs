@@ -54,7 +54,7 @@ public class RaceTests : Game
 		Progress();
 		Host.Start();
 		ToTheRace("ks");
-		Do("wait 2.9", "key space", "wait 5.9", "key space", "wait 8.9", "key space");
+		Do("wait 2.2", "key space", "wait 3.6", "key space", "wait 4.4", "key space");
 		Assert.Equal("winner", Finish());
 		Do("wait 1.4");
 		Assert.Equal("FinishCamera", Camera.main.gameObject.name);

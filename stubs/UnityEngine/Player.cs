@@ -77,14 +77,11 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in fresh)
 				Call(script, "Awake");
 			foreach (MonoBehaviour script in fresh)
-			{
-				Call(script, "Main");
 				if (Call(script, "Start") is IEnumerator routine)
 				{
 					coroutines.Add((script, routine));
 					Resume((script, routine));
 				}
-			}
 		}
 
 		static bool Kept(GameObject o) => o.kept || o.transform.parent != null && Kept(o.transform.parent.gameObject);
