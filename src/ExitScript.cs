@@ -38,7 +38,7 @@ public partial class ExitScript	:	MonoBehaviour{
 		
 	}
 	void ToggleMood(string name, bool on){
-		((UnityEngine.UI.Image)GameObject.Find(name).GetComponent(typeof(UnityEngine.UI.Image))).enabled = on;
+		GameObject.Find(name).GetComponent<UnityEngine.UI.Image>().enabled = on;
 	}
 	public void OnQuit(){
      Application.Quit();

@@ -79,14 +79,14 @@ public class sageata : MonoBehaviour {
 			
 		//---image---
 		
-		((UnityEngine.UI.Image)imagine.GetComponent(typeof(UnityEngine.UI.Image))).sprite = spriteImage;
+		imagine.GetComponent<UnityEngine.UI.Image>().sprite = spriteImage;
 		
 		//--boom image---
 		
-		((UnityEngine.UI.Image)GameObject.Find("newGameExit").GetComponent(typeof(UnityEngine.UI.Image))).sprite = spriteImage;
+		GameObject.Find("newGameExit").GetComponent<UnityEngine.UI.Image>().sprite = spriteImage;
 		
 		
-		((ExitScript)GameObject.Find("ExitCanvas").GetComponent(typeof(ExitScript))).link = linkMarket;
+		GameObject.Find("ExitCanvas").GetComponent<ExitScript>().link = linkMarket;
 	}
 	void Update () {
 		
