@@ -83,9 +83,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 
 	if(enemycar.name == "TisubhiE")
 		{
-			int tis = 0;
 			Vector3 tisubhiPos = enemycar.gameObject.transform.position;
-			tisubhiPos.y = tis;
+			tisubhiPos.y = 0;
 			enemycar.gameObject.transform.position = tisubhiPos;
 			
 			roataFata2 = GameObject.Find("roataFataTis2");
@@ -95,9 +94,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		}
 		else if (enemycar.name == "LapelliniE")
 		{
-			float lap = 0.67f;
 			Vector3 lapPos = enemycar.gameObject.transform.position;
-			lapPos.y = lap;
+			lapPos.y = 0.67f;
 			enemycar.gameObject.transform.position = lapPos;
 			
 			roataFata2 = GameObject.Find("roataFataLap2");
@@ -107,9 +105,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		}
 		else if (enemycar.name == "FerrastiE")
 		{
-			float fer = 0.04f;
 			Vector3 ferPos = enemycar.gameObject.transform.position;
-			ferPos.y = fer;
+			ferPos.y = 0.04f;
 			enemycar.gameObject.transform.position = ferPos;
 			
 			roataFata2 = GameObject.Find("roataFataFer2");
@@ -119,9 +116,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		}
 		else if (enemycar.name == "CahovellE")
 		{
-			int cah = 0;
 			Vector3 cahPos = enemycar.gameObject.transform.position;
-			cahPos.y = cah;
+			cahPos.y = 0;
 			enemycar.gameObject.transform.position = cahPos;
 			
 			roataFata2 = GameObject.Find("roataFataCah2");
@@ -131,9 +127,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		}	
 		else if (enemycar.name == "BokaweE")
 		{
-			int bok = 0;
 			Vector3 bokPos = enemycar.gameObject.transform.position;
-			bokPos.y = bok;
+			bokPos.y = 0;
 			enemycar.gameObject.transform.position = bokPos;
 			
 			roataFata2 = GameObject.Find("roataFataBok2");
@@ -143,9 +138,8 @@ public class EnemyBehaviour	:	MonoBehaviour{
 		}
 		else if (enemycar.name == "SpedasE")
 		{	
-			int sped = 0;
 			Vector3 spedPos = enemycar.gameObject.transform.position;
-			spedPos.y = sped;
+			spedPos.y = 0;
 			enemycar.gameObject.transform.position = spedPos;
 			
 			roataFata2 = GameObject.Find("roataFataSped2");
