@@ -8,20 +8,20 @@ public partial class ExitScript	:	MonoBehaviour{
 		OnExit();
 	}
 	public void OnExit(){
-		ToggleMood("ExitPanel",true);
-		ToggleMood("ContinueExit",true);
-		ToggleMood("MoreGamesExit",true);
-		ToggleMood("QuitExit",true);
-		ToggleMood("newGameExit",true);
+		ToggleImage("ExitPanel",true);
+		ToggleImage("ContinueExit",true);
+		ToggleImage("MoreGamesExit",true);
+		ToggleImage("QuitExit",true);
+		ToggleImage("newGameExit",true);
 		Time.timeScale=0f;
 		
 	}
 	public void OnContinue(){
-		ToggleMood("ExitPanel",false);
-		ToggleMood("ContinueExit",false);
-		ToggleMood("MoreGamesExit",false);
-		ToggleMood("QuitExit",false);
-		ToggleMood("newGameExit",false);
+		ToggleImage("ExitPanel",false);
+		ToggleImage("ContinueExit",false);
+		ToggleImage("MoreGamesExit",false);
+		ToggleImage("QuitExit",false);
+		ToggleImage("newGameExit",false);
 		Time.timeScale=1f;
 		}
 	
@@ -37,7 +37,7 @@ public partial class ExitScript	:	MonoBehaviour{
 		Application.OpenURL(link);
 		
 	}
-	void ToggleMood(string name, bool on){
+	void ToggleImage(string name, bool on){
 		GameObject.Find(name).GetComponent<UnityEngine.UI.Image>().enabled = on;
 	}
 	public void OnQuit(){
