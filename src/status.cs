@@ -4,8 +4,6 @@ using System;
 [Serializable]
 public class status : MonoBehaviour {
 
-    public status() {
-    }
     public virtual void Awake() {
         GameObject.DontDestroyOnLoad(this.gameObject);
     }
