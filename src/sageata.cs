@@ -43,7 +43,7 @@ public class sageata : MonoBehaviour {
 
 		imagine = GameObject.Find("SageataImage");
 		
-		WWW www = new WWW(link); 
+		www = new WWW(link); 
 		
 		
 		//we get from the website what kind of image should be used and what is the market id /the search name
